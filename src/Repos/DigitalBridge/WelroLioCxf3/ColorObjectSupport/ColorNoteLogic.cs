@@ -1,0 +1,13 @@
+using System.Linq;
+using WelroLio.Core.ColorObjects;
+
+namespace WelroLio.Core.ColorObjectSupport
+{
+    public class ColorNoteLogic : IColorNoteLogic
+    {
+        public void SetSearchableColorNote(Color color)
+        {
+            color.SearchableColorNote = string.Join(" ", color.ColorNoteSets.SelectMany(noteSet => noteSet.Notes.Values));
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelroLio.Core.ColorObjectSupport
+{
+    public interface IAttributeContainer
+    {
+        AttributeDictionary Attributes { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace WelroLio.Core.ColorObjects
+{
+    public enum ColorNoteTypes
+    {
+        Small,
+        Tiny,
+        Large
+    }
+}

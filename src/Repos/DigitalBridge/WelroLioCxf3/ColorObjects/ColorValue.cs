@@ -1,0 +1,6 @@
+namespace WelroLio.Core.ColorObjects
+{
+    public class ColorValue
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelroLio.Core.ColorObjects
+{
+    public class ColorValueTristimulus : ColorValue
+    {
+        public IlluminantColor IlluminantColor { get; set; }
+    }
+}

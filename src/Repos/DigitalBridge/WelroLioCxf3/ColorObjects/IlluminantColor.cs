@@ -1,0 +1,7 @@
+namespace WelroLio.Core.ColorObjects
+{
+    public class IlluminantColor
+    {
+        public string Name { get; set; }
+    }
+}

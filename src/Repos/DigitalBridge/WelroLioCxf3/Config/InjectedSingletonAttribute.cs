@@ -1,0 +1,9 @@
+using System;
+
+namespace WelroLio.Core.Config
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class InjectedSingletonAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelroLio.Core.Serialization
+{
+    public enum FileCustomResourceTypes
+    {
+        FanDeckCustomResource,
+        MatchCustomResource
+    }
+}

@@ -1,0 +1,6 @@
+namespace WelroLio.Core.Serialization
+{
+    public interface ICxf3FanDeckConverter : ICxf3CustomResourceConverter
+    {
+    }
+}
