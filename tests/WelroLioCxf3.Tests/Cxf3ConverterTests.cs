@@ -42,7 +42,7 @@ namespace WelroLioCxf3.Tests
 
         private static Color Measured(Color bridgedColor, string device)
         {
-            return new Color { BridgedColor = bridgedColor, MeasurementDate = DateTime.Now, MeasurementDeviceName = device, MeasurementDeviceSerialNumber = "7", Tags = "match" };
+            return new Color { BridgedColor = bridgedColor, MeasurementDate = new DateTime(2026, 1, 2), MeasurementDeviceName = device, MeasurementDeviceSerialNumber = "7", Tags = "match" };
         }
 
         [Fact]
@@ -94,6 +94,8 @@ namespace WelroLioCxf3.Tests
         [Fact]
         public void RM200WriteGivesOneFanDeckAMatchPerColorAndAddsDeviceSpecs()
         {
+            Environment.SetEnvironmentVariable("TZ", "America/St_Johns");
+            TimeZoneInfo.ClearCachedData();
             Read(Identification);
             var measured = new Palette { Colors = { Measured(_fanDeck.Colors[0], "RM200"), Measured(_fanDeck.Colors[1], "RM200"), Measured(null, "RM200") } };
             var cxfDoc = new cxf_v3.CxF();
@@ -109,6 +111,7 @@ namespace WelroLioCxf3.Tests
             var matches = rm200.Element(ns + "Matches").Elements().ToList();
             Assert.Equal(new[] { "F1 1", "F1 2", "" }, matches.Select(m => string.Join(" ", m.Elements(ns + "Color").Attributes().Select(a => a.Value))));
             Assert.All(matches, m => Assert.Equal("Date Device Text", string.Join(" ", m.Elements().Select(e => e.Name.LocalName).Where(n => n != "Color"))));
+            Assert.Equal("2026-01-02T00:00:00-03:30", matches[0].Element(ns + "Date").Value);
             Assert.Equal("CS-Device-RM200-7", matches[2].Element(ns + "Device").Attribute("ColorSpecificationId").Value);
         }
 

@@ -190,10 +190,10 @@ namespace WelroLio.Core.Serialization
             cxfDate.secs = (float)dotNetDate.Second;
 
             TimeSpan ts = TimeZone.CurrentTimeZone.GetUtcOffset(dotNetDate);
-            if (0 == ts.Hours)
+            if (TimeSpan.Zero == ts)
                 cxfDate.is_utc = true;
             else
-                cxfDate.set_offset(ts.Hours, (uint)ts.Minutes);
+                cxfDate.set_offset(ts.Hours, (uint)Math.Abs(ts.Minutes));
             return cxfDate;
         }
 
