@@ -123,7 +123,7 @@ namespace WelroLio.Core.Serialization
             return false;
         }
 
-        private void SetCxfFanDeckAndColorId(Core.ColorObjects.Color color, cxfMatches.Fandecks cxfFanDecks, cxfMatches.Match cxfMatch)
+        private void SetCxfFanDeckAndColorId(Color color, cxfMatches.Fandecks cxfFanDecks, cxfMatches.Match cxfMatch)
         {
             var sourceColor = color.BridgedColor;
             if (sourceColor == null)
@@ -187,7 +187,7 @@ namespace WelroLio.Core.Serialization
             cxfDate.day = (uint)dotNetDate.Day;
             cxfDate.hours = (uint)dotNetDate.Hour;
             cxfDate.mins = (uint)dotNetDate.Minute;
-            cxfDate.secs = (float)dotNetDate.Second;
+            cxfDate.secs = dotNetDate.Second;
 
             TimeSpan ts = TimeZone.CurrentTimeZone.GetUtcOffset(dotNetDate);
             if (TimeSpan.Zero == ts)
